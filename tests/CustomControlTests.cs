@@ -106,6 +106,11 @@ namespace WriteProtectedSSD.Tests
                 AssertColor(Color.Red, bitmap, 300 - 8 - 5, 30);
                 Assert.True(HasInk(bitmap, Purple, new Rectangle(130, 22, 40, 16)));
                 Assert.False(HasInk(bitmap, Purple, new Rectangle(40, 22, 40, 16)));
+
+                // Without the left image the mode draws nothing inside the frame, as without Image2.
+                button.Image = null;
+                bitmap = Draw(button);
+                Assert.False(HasInk(bitmap, Purple, new Rectangle(20, 20, 260, 20)));
             }
         }
     }

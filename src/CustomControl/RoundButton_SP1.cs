@@ -36,8 +36,8 @@ namespace CustomControl
             get { return this._ButtonChange; }
         }
         /// <summary>
-        /// Two_Image mode draws nothing inside the frame while this is null, not even Image or
-        /// Text.
+        /// Two_Image mode draws nothing inside the frame while this or Image is null, not even
+        /// the other image or Text.
         /// </summary>
         [Description("右側圖片"), Category("Mode2")]
         [DefaultValue(typeof(Image))]
@@ -137,6 +137,12 @@ namespace CustomControl
             MouseStatus = 3;
         }
 
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            MouseStatus = 2;
+        }
+
         /// <summary>
         /// Order matters: background, clip region, fill, mode content, frame, then the hover or
         /// press tint last so it covers everything drawn before it.
@@ -181,7 +187,7 @@ namespace CustomControl
                         break;
                     case RoundButtonStyle.Two_Image:
                         //左方圖片
-                        if (Image2 != null)
+                        if (Image2 != null && Image != null)
                         {
                             // Places Image in the left third of the width; Width / 6 is that
                             // third's centre. For example, Width 300 and Image 40 wide: Center x =
@@ -231,7 +237,8 @@ namespace CustomControl
                             // Placement uses Image's unscaled size, so a scaled copy lands as if
                             // it were full size. DrawImageUnscaled uses only the rectangle's X and
                             // Y, so the copy is drawn at its scaled size.
-                            e.Graphics.DrawImageUnscaled(new Bitmap(Image, new Size((int)(Image.Width * ImageScale / 100), (int)(Image.Height * ImageScale / 100))), new Rectangle(x, y, Image.Width, Image.Height));
+                            using (Bitmap Bmp = new Bitmap(Image, new Size((int)(Image.Width * ImageScale / 100), (int)(Image.Height * ImageScale / 100))))
+                                e.Graphics.DrawImageUnscaled(Bmp, new Rectangle(x, y, Image.Width, Image.Height));
 
                             //按鈕文字
                             var _SF = new StringFormat();
@@ -342,13 +349,15 @@ namespace CustomControl
                             }
                             // As above, only x and y are used, so the scaled copy keeps its scaled
                             // size.
-                            e.Graphics.DrawImageUnscaled(new Bitmap(Image2, new Size((int)(Image2.Width * Image2Scale / 100), (int)(Image2.Height * Image2Scale / 100))), x, y, Image2.Width, Image2.Height);
+                            using (Bitmap Bmp = new Bitmap(Image2, new Size((int)(Image2.Width * Image2Scale / 100), (int)(Image2.Height * Image2Scale / 100))))
+                                e.Graphics.DrawImageUnscaled(Bmp, x, y, Image2.Width, Image2.Height);
                         }
                         break;
                     case RoundButtonStyle.CustomLocation:
                         // Text below is still drawn when there is no image.
                         if (this.Image != null)
-                            e.Graphics.DrawImageUnscaled(new Bitmap(this.Image, new Size((int)(this.Image.Width * ImageScale / 100), (int)(this.Image.Height * ImageScale / 100))), new Rectangle(ImageLocation.X, ImageLocation.Y, this.Image.Width, this.Image.Height));
+                            using (Bitmap Bmp = new Bitmap(this.Image, new Size((int)(this.Image.Width * ImageScale / 100), (int)(this.Image.Height * ImageScale / 100))))
+                                e.Graphics.DrawImageUnscaled(Bmp, new Rectangle(ImageLocation.X, ImageLocation.Y, this.Image.Width, this.Image.Height));
 
                         // This format only sets alignment; the position comes from TextLocation.
                         var _SF2 = new StringFormat();

@@ -116,6 +116,12 @@ namespace CustomControl
             base.OnMouseDown(mevent);
         }
 
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            MouseStatus = 2;
+            base.OnMouseUp(mevent);
+        }
+
         protected override void OnMouseEnter(EventArgs e)
         {
             MouseStatus = 2;
@@ -159,7 +165,7 @@ namespace CustomControl
                         e.Graphics.FillPath(new SolidBrush(Color.FromArgb(180, 0x32, 0x32, 0x32)), GP2);
                     if (ButtonImage != null)
                     {
-                        GraphicsPath GPS = new GraphicsPath();
+                        GraphicsPath GPS;
                         if (this.Checked == true)
                         {
                             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -229,6 +235,7 @@ namespace CustomControl
                         // The knob is taller than the 80% track, so the union keeps it from being
                         // clipped by the region.
                         RG.Union(GPS);
+                        GPS.Dispose();
                     }
                     this.Region = RG;                                      //讓物件捨去掉不要畫的部分
                     // Hover or press tint over the whole region, track and knob together.
