@@ -47,7 +47,7 @@ namespace WriteProtectedSSD
         {
             PhysicalDiskList = new Thread.PhysicalDiskListThread();
             await RunWorker(PhysicalDiskList.Run);
-            labelVersion.Text = "SDK version: " + PhysicalDiskList.LibraryhVersion;
+            labelVersion.Text = "SDK version: " + PhysicalDiskList.LibraryVersion;
             foreach (var number in PhysicalDiskList.DiskList)
             {
                 comboBoxDisk.Items.Add(PhysicalDiskList.DeviceModelNameMap.TryGetValue(number, out var modelName) ? number + ": " + modelName : number.ToString());

@@ -14,7 +14,7 @@ namespace WriteProtectedSSD.Tests
             Assert.Equal(new[] { 3, 7 }, worker.DiskList);
             Assert.Equal("SSD Model A", worker.DeviceModelNameMap[3]);
             Assert.Equal("SSD Model B", worker.DeviceModelNameMap[7]);
-            Assert.Equal("1.0.0 (stand-in)", worker.LibraryhVersion);
+            Assert.Equal("1.0.0 (stand-in)", worker.LibraryVersion);
             Assert.False(worker.Error);
         }
 

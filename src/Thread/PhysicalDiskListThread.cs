@@ -34,7 +34,7 @@ namespace Thread
     /// </summary>
     class PhysicalDiskListThread
     {
-        public string LibraryhVersion { get; private set; }
+        public string LibraryVersion { get; private set; }
         public bool Error { get; private set; } = false;
         public List<int> DiskList { get; private set; } = new List<int>();
         public Dictionary<int, string> DeviceModelNameMap { get; private set; } = new Dictionary<int, string>();
@@ -71,7 +71,7 @@ namespace Thread
                 SDKGetModelName = (SDK.SmartSDK.pGetModelName)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetModelName"))), typeof(SDK.SmartSDK.pGetModelName));
                 SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"))), typeof(SDK.SmartSDK.pGetErrorMessage));
 
-                LibraryhVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
+                LibraryVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
 
                 if (SDKScanPhysicalDisk(_PhysicalDiskPtr) == 0)
                 {

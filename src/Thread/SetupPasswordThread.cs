@@ -10,7 +10,7 @@ namespace Thread
     class SetupPasswordThread
     {
         public uint _WriteProtectedStatus { get; private set; }
-        public string _LibraryhVersion { get; private set; }
+        public string _LibraryVersion { get; private set; }
         public bool Error { get; private set; } = false;
 
         uint _PhysicalNumberIndex;
@@ -50,7 +50,7 @@ namespace Thread
 
                 string error_message = "";
 
-                _LibraryhVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
+                _LibraryVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
 
                 // The status is read once and reused below, so protection is restored only when it
                 // was lifted in this run.

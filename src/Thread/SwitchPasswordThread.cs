@@ -10,7 +10,7 @@ namespace Thread
     class SwitchPasswordThread
     {
         public uint _WriteProtectedStatus { get; private set; }
-        public string _LibraryhVersion { get; private set; }
+        public string _LibraryVersion { get; private set; }
         public bool Error { get; private set; } = false;
 
         uint _PhysicalNumberIndex;
@@ -50,7 +50,7 @@ namespace Thread
 
                 string error_message = "";
 
-                _LibraryhVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
+                _LibraryVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
 
                 // This returns bool rather than 1 for failure, and true is treated as failure. The
                 // message is read while the library is still loaded.

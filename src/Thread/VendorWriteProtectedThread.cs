@@ -10,7 +10,7 @@ namespace Thread
     class VendorWriteProtectedThread
     {
         public uint WriteProtectedStatus { get; private set; }
-        public string LibraryhVersion { get; private set; }
+        public string LibraryVersion { get; private set; }
         public bool Error { get; private set; } = false;
 
         bool IsEnable;
@@ -52,7 +52,7 @@ namespace Thread
 
                 string error_message = "";
 
-                LibraryhVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
+                LibraryVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
 
                 switch (Function)
                 {
