@@ -61,15 +61,14 @@ namespace Thread
             {
                 if (libPtr == 0)
                 {
-                    var error = Marshal.GetLastWin32Error();
                     throw new Exception("Load WriteProtectedSDK_SSD_Win32.dll have failed.");
                 }
 
-                SDKGetSmartInfo = (SDK.SmartSDK.pGetSmartInfo)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetSmartInfo"))), typeof(SDK.SmartSDK.pGetSmartInfo));
-                SDKScanPhysicalDisk = (SDK.SmartSDK.pScanPhysicalDisk)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "ScanPhysicalDisk"))), typeof(SDK.SmartSDK.pScanPhysicalDisk));
-                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"))), typeof(SDK.SmartSDK.pGetLibraryVersion));
-                SDKGetModelName = (SDK.SmartSDK.pGetModelName)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetModelName"))), typeof(SDK.SmartSDK.pGetModelName));
-                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"))), typeof(SDK.SmartSDK.pGetErrorMessage));
+                SDKGetSmartInfo = (SDK.SmartSDK.pGetSmartInfo)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetSmartInfo"), typeof(SDK.SmartSDK.pGetSmartInfo));
+                SDKScanPhysicalDisk = (SDK.SmartSDK.pScanPhysicalDisk)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "ScanPhysicalDisk"), typeof(SDK.SmartSDK.pScanPhysicalDisk));
+                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"), typeof(SDK.SmartSDK.pGetLibraryVersion));
+                SDKGetModelName = (SDK.SmartSDK.pGetModelName)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetModelName"), typeof(SDK.SmartSDK.pGetModelName));
+                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"), typeof(SDK.SmartSDK.pGetErrorMessage));
 
                 LibraryVersion = Marshal.PtrToStringAnsi(SDKGetLibraryVersion());
 

@@ -41,12 +41,12 @@ namespace Thread
                     throw new Exception("Load WriteProtectedSDK_SSD_Win32.dll have failed.");
                 }
 
-                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"))), typeof(SDK.SmartSDK.pGetLibraryVersion));
-                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"))), typeof(SDK.SmartSDK.pGetErrorMessage));
-                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"))), typeof(SDK.SmartSDK.pEnableWriteProtected));
-                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"))), typeof(SDK.SmartSDK.pDisableWriteProtected));
-                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"))), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
-                SDKSetupPassword = (SDK.SmartSDK.pSetupPassword)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "SetupPassword"))), typeof(SDK.SmartSDK.pSetupPassword));
+                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"), typeof(SDK.SmartSDK.pGetLibraryVersion));
+                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"), typeof(SDK.SmartSDK.pGetErrorMessage));
+                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"), typeof(SDK.SmartSDK.pEnableWriteProtected));
+                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"), typeof(SDK.SmartSDK.pDisableWriteProtected));
+                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
+                SDKSetupPassword = (SDK.SmartSDK.pSetupPassword)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "SetupPassword"), typeof(SDK.SmartSDK.pSetupPassword));
 
                 string error_message = "";
 
@@ -60,7 +60,7 @@ namespace Thread
                 {
                     // If lifting protection fails, the password is never touched and Run throws at
                     // once.
-                    if (SDKDisableWriteProtected(((ushort)_PhysicalNumberIndex)) == 1)
+                    if (SDKDisableWriteProtected((ushort)_PhysicalNumberIndex) == 1)
                     {
                         error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                         throw new Exception(error_message);
@@ -69,7 +69,7 @@ namespace Thread
 
                 // True means failure. The message is held back so that the restore step below
                 // still runs before it is raised.
-                if (SDKSetupPassword(((ushort)_PhysicalNumberIndex), _Password, _NewPassword))
+                if (SDKSetupPassword((ushort)_PhysicalNumberIndex, _Password, _NewPassword))
                 {
                     error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                 }
@@ -78,7 +78,7 @@ namespace Thread
                 {
                     // A failure here throws its own message, which replaces any password error
                     // recorded above.
-                    if (SDKEnableWriteProtected(((ushort)_PhysicalNumberIndex)) == 1)
+                    if (SDKEnableWriteProtected((ushort)_PhysicalNumberIndex) == 1)
                     {
                         error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                         throw new Exception(error_message);

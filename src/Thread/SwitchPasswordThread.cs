@@ -40,13 +40,13 @@ namespace Thread
                     throw new Exception("Load WriteProtectedSDK_SSD_Win32.dll have failed.");
                 }
 
-                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"))), typeof(SDK.SmartSDK.pGetLibraryVersion));
-                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"))), typeof(SDK.SmartSDK.pGetErrorMessage));
-                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"))), typeof(SDK.SmartSDK.pEnableWriteProtected));
-                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"))), typeof(SDK.SmartSDK.pDisableWriteProtected));
-                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"))), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
-                SDKSetupPassword = (SDK.SmartSDK.pSetupPassword)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "SetupPassword"))), typeof(SDK.SmartSDK.pSetupPassword));
-                SDKFunctionSwitchPassword = (SDK.SmartSDK.pSwitchPassword)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "SwitchPassword"))), typeof(SDK.SmartSDK.pSwitchPassword));
+                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"), typeof(SDK.SmartSDK.pGetLibraryVersion));
+                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"), typeof(SDK.SmartSDK.pGetErrorMessage));
+                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"), typeof(SDK.SmartSDK.pEnableWriteProtected));
+                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"), typeof(SDK.SmartSDK.pDisableWriteProtected));
+                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
+                SDKSetupPassword = (SDK.SmartSDK.pSetupPassword)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "SetupPassword"), typeof(SDK.SmartSDK.pSetupPassword));
+                SDKFunctionSwitchPassword = (SDK.SmartSDK.pSwitchPassword)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "SwitchPassword"), typeof(SDK.SmartSDK.pSwitchPassword));
 
                 string error_message = "";
 
@@ -54,7 +54,7 @@ namespace Thread
 
                 // This returns bool rather than 1 for failure, and true is treated as failure. The
                 // message is read while the library is still loaded.
-                if (SDKFunctionSwitchPassword(((ushort)_PhysicalNumberIndex), _Password))
+                if (SDKFunctionSwitchPassword((ushort)_PhysicalNumberIndex, _Password))
                 {
                     error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                 }

@@ -44,11 +44,11 @@ namespace Thread
                     throw new Exception("Load WriteProtectedSDK_SSD_Win32.dll have failed.");
                 }
 
-                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"))), typeof(SDK.SmartSDK.pGetLibraryVersion));
-                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"))), typeof(SDK.SmartSDK.pGetErrorMessage));
-                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"))), typeof(SDK.SmartSDK.pEnableWriteProtected));
-                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"))), typeof(SDK.SmartSDK.pDisableWriteProtected));
-                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(new IntPtr((SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"))), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
+                SDKGetLibraryVersion = (SDK.SmartSDK.pGetLibraryVersion)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetLibraryVersion"), typeof(SDK.SmartSDK.pGetLibraryVersion));
+                SDKGetErrorMessage = (SDK.SmartSDK.pGetErrorMessage)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetErrorMessage"), typeof(SDK.SmartSDK.pGetErrorMessage));
+                SDKEnableWriteProtected = (SDK.SmartSDK.pEnableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "EnableWriteProtected"), typeof(SDK.SmartSDK.pEnableWriteProtected));
+                SDKDisableWriteProtected = (SDK.SmartSDK.pDisableWriteProtected)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "DisableWriteProtected"), typeof(SDK.SmartSDK.pDisableWriteProtected));
+                SDKGetWriteProtectedStatus = (SDK.SmartSDK.pGetWriteProtectedStatus)Marshal.GetDelegateForFunctionPointer(SDK.WinAPI.GetProcAddress(libPtr, "GetWriteProtectedStatus"), typeof(SDK.SmartSDK.pGetWriteProtectedStatus));
 
                 string error_message = "";
 
@@ -61,14 +61,14 @@ namespace Thread
                         {
                             // A return of 1 counts as failure. The message is fetched now but only
                             // thrown after the status below has been read.
-                            if (SDKEnableWriteProtected(((ushort)PhysicalNumberIndex)) == 1)
+                            if (SDKEnableWriteProtected((ushort)PhysicalNumberIndex) == 1)
                             {
                                 error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                             }
                         }
                         else
                         {
-                            if (SDKDisableWriteProtected(((ushort)PhysicalNumberIndex)) == 1)
+                            if (SDKDisableWriteProtected((ushort)PhysicalNumberIndex) == 1)
                             {
                                 error_message = Marshal.PtrToStringAnsi(SDKGetErrorMessage());
                             }
