@@ -186,7 +186,7 @@ namespace CustomControl
                                     // 100 = 57.
                                     e.Graphics.DrawImage(Bmp, new Rectangle(1, 1,
                                         (this.Width * 50 / 100) - 1
-                                        , (int)(this.Height * 95 / 100)));                                                            //顯示目前狀態的圖片
+                                        , this.Height * 95 / 100));                                                            //顯示目前狀態的圖片
                                 }
                             }
                             else
@@ -197,7 +197,7 @@ namespace CustomControl
                                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                                     e.Graphics.DrawImage(Bmp, new Rectangle(1, 1,
                                         (this.Width * 50 / 100) - 1
-                                        , (int)(this.Height * 95 / 100)));                                                            //顯示目前狀態的圖片
+                                        , this.Height * 95 / 100));                                                            //顯示目前狀態的圖片
                                 }
                             }
                         }
@@ -217,7 +217,7 @@ namespace CustomControl
                                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                                     e.Graphics.DrawImage(Bmp, new Rectangle(this.Width * 50 / 100 + 1, 1,
                                         this.Width * 50 / 100 - 1
-                                        , (int)(this.Height * 95 / 100)));                                                           //顯示目前狀態的圖片
+                                        , this.Height * 95 / 100));                                                           //顯示目前狀態的圖片
                                 }
                             }
                             else
@@ -228,7 +228,7 @@ namespace CustomControl
                                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                                     e.Graphics.DrawImage(Bmp, new Rectangle(this.Width * 50 / 100 + 1, 1,
                                         this.Width * 50 / 100 - 1
-                                        , (int)(this.Height * 95 / 100)));                                                           //顯示目前狀態的圖片
+                                        , this.Height * 95 / 100));                                                           //顯示目前狀態的圖片
                                 }
                             }
                         }
